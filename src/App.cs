@@ -18,7 +18,6 @@ namespace Lanlelia.Bangong.Loader
             // server would queue.
             System.Net.ServicePointManager.DefaultConnectionLimit = 10240;
 
-            string[] mArguments = e.Args;
             AppDomain.CurrentDomain.UnhandledException += CurrentDomain_UnhandledException;
             // Registered before base.OnStartup so errors raised from Startup handlers are caught
             // too.
